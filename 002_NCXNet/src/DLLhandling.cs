@@ -79,7 +79,7 @@ public class VericutXmlStructure
 /// Every getter re-reads the file, so changes written by Store are visible to the next call without
 /// a cache.
 /// </summary>
-class VericutXmlController
+public class VericutXmlController
 {
     string m_strVericutXmlFileName;
 

@@ -73,8 +73,7 @@ namespace NCXNet
         public int getSegmentCount()
         {
             // Only counts elements whose runtime type is exactly Cut when added through
-            // addBarElem; removeBarElem never decrements it, so after removing a Cut the value
-            // stays higher than the number of Cut elements in the list.
+            // addBarElem; removeBarElem and init keep it equal to the number of those in the list.
             return cutCount;
         }
 
@@ -432,8 +431,11 @@ namespace NCXNet
         public void removeBarElem(BarElement elem)
         {
             // Removes only the first matching occurrence, and returns silently when elem is
-            // absent. The segment count is left unchanged even if elem is a Cut.
-            m_elementList.Remove(elem);
+            // absent. Removing a Cut lowers the segment count.
+            if (m_elementList.Remove(elem) && elem.GetType() == typeof(Cut))
+            {
+                --cutCount;
+            }
         }
         
         /// <summary>
@@ -472,8 +474,8 @@ namespace NCXNet
             count = 1;
             no = 0;
 
-            // cutCount is not reset here. It is zero only on construction, so after a later init
-            // call it keeps its old value while the element list starts empty.
+            // cutCount goes back to 0 with the element list it counts.
+            cutCount = 0;
             colBoxList = new List<CColBox>();
             m_elementList = new List<BarElement>();
             // Fixed capacity of eight support slots; getSupportEntry depends on this size for its
