@@ -123,20 +123,18 @@ internal partial class Module1
 		blr = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(value)).ToPointer();
 	}
 
-	internal static unsafe object ezz()
+	internal static object ezz()
 	{
-		if (blr == null)
-		{
-			return null;
-		}
-		return System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(blr)).Target;
+		System.ValueType handle = GetLockHandle();
+		return handle == null ? null : ((System.Runtime.InteropServices.GCHandle)handle).Target;
 	}
 
 	internal static unsafe void faa()
 	{
-		if (blr != null)
+		System.ValueType handle = GetLockHandle();
+		if (handle != null)
 		{
-			System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(blr)).Free();
+			((System.Runtime.InteropServices.GCHandle)handle).Free();
 			blr = null;
 		}
 	}
