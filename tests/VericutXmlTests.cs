@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using System.Xml;
 using Xunit;
 
@@ -75,9 +76,27 @@ public class VericutXmlTests : IDisposable
         VericutXmlController controller = new VericutXmlController(missing);
         Assert.Null(controller.Load());
         Assert.Null(controller.getMachineEntry(missing, "DMC"));
+        Assert.Null(controller.getSweepPath("DMC"));
 
         string file = Path.Combine(folder, "vericut.xml");
+        controller.Store(file, new MachineEntry());
         controller.Store(file, Machine("DMC", "/a", 1));
         Assert.Null(controller.getMachineEntry(file, "dmc"));
+        Assert.Null(controller.getToolMagazinCount(file, "dmc"));
+    }
+
+    [Fact]
+    public void GettersReadAFileThatAnotherReaderHoldsOpen()
+    {
+        string file = Path.Combine(folder, "vericut.xml");
+        VericutXmlController controller = new VericutXmlController(file);
+        controller.Store(Machine("DMC", "/a", 1));
+        using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+        {
+            // Bounded, since a failing Load shows a MessageBox that waits for a click.
+            Task<string> sweep = Task.Run(() => controller.getSweepPath("DMC"));
+            Assert.True(sweep.Wait(TimeSpan.FromSeconds(30)));
+            Assert.Equal("/a/sweep", sweep.Result);
+        }
     }
 }

@@ -179,10 +179,9 @@ public class VericutXmlController
         }
         foreach (MachineEntry entry in structure.m_list)
         {
-            // Ordinal equality through CompareTo is case-sensitive, so "abc" and "ABC" are
-            // different machines. An entry without a Type attribute has a null m_strMachine and
-            // throws here.
-            if (entry.m_strMachine.CompareTo(machineType) == 0)
+            // string.Compare is case-sensitive, so "abc" and "ABC" are different machines. An
+            // entry without a Type attribute has a null m_strMachine and matches no machine type.
+            if (string.Compare(entry.m_strMachine, machineType) == 0)
                 return entry;
         }
         return null;
@@ -213,7 +212,7 @@ public class VericutXmlController
         {
             // FileMode.Open never creates the file, so a missing file raises
             // FileNotFoundException, which is swallowed silently below.
-            reader = new FileStream(fileName, FileMode.Open);
+            reader = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             if (reader == null)
                 return null;
             XmlReaderSettings settings = new XmlReaderSettings();
@@ -284,9 +283,9 @@ public class VericutXmlController
     {
         String pFileName = m_strVericutXmlFileName; 
         VericutXmlStructure xmlLoad = Load(pFileName);
-        // No null check on the result of getMachineEntry: an unknown machine type or an unreadable
-        // file throws NullReferenceException. The same holds for all the getters below.
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_strSweepPath;
+        // An unknown machine type or an unreadable file gives null. The same holds for all the
+        // getters below.
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_strSweepPath;
     }
 
     /// <summary>
@@ -298,7 +297,7 @@ public class VericutXmlController
     public string getSweepPath(string vericutXmlFilePath, string machineType)
     {
         VericutXmlStructure xmlLoad = this.Load(vericutXmlFilePath);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_strSweepPath;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_strSweepPath;
     }
 
     /// <summary>
@@ -310,7 +309,7 @@ public class VericutXmlController
     {
         String pFileName = m_strVericutXmlFileName;
         VericutXmlStructure xmlLoad = Load(pFileName);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_strNCPath;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_strNCPath;
     }
 
     /// <summary>
@@ -322,14 +321,14 @@ public class VericutXmlController
     public string getNCPath(string vericutXmlFilePath, string machineType)
     {
         VericutXmlStructure xmlLoad = this.Load(vericutXmlFilePath);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_strNCPath;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_strNCPath;
     }
 
     public string getVCProjektPath(string machineType)
     {
         String pFileName = m_strVericutXmlFileName;
         VericutXmlStructure xmlLoad = Load(pFileName);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_strProjektPath;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_strProjektPath;
     }
 
     /// <summary>
@@ -341,7 +340,7 @@ public class VericutXmlController
     public string getVCProjektPath(string vericutXmlFilePath, string machineType)
     {
         VericutXmlStructure xmlLoad = this.Load(vericutXmlFilePath);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_strProjektPath;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_strProjektPath;
     }
 
     /// <summary>
@@ -353,7 +352,7 @@ public class VericutXmlController
     {
         String pFileName = m_strVericutXmlFileName;
         VericutXmlStructure xmlLoad = Load(pFileName);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_strToolPath;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_strToolPath;
     }
 
     /// <summary>
@@ -365,7 +364,7 @@ public class VericutXmlController
     public string getToolPath(string vericutXmlFilePath, string machineType)
     {
         VericutXmlStructure xmlLoad = this.Load(vericutXmlFilePath);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_strToolPath;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_strToolPath;
     }
 
     /// <summary>
@@ -377,7 +376,7 @@ public class VericutXmlController
     {
         String pFileName = m_strVericutXmlFileName;
         VericutXmlStructure xmlLoad = Load(pFileName);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_nVorladeMagazinPlaetze;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_nVorladeMagazinPlaetze;
     }
 
     /// <summary>
@@ -389,7 +388,7 @@ public class VericutXmlController
     public ValueType getPreloadMagazinCount(string m_strVericutXmlFileName, string machineType)
     {
         VericutXmlStructure xmlLoad = this.Load(m_strVericutXmlFileName);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_nVorladeMagazinPlaetze;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_nVorladeMagazinPlaetze;
     }
 
     /// <summary>
@@ -401,7 +400,7 @@ public class VericutXmlController
     {
         String pFileName = m_strVericutXmlFileName;
         VericutXmlStructure xmlLoad = Load(pFileName);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_nWerkzeugMagazinPlaetze;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_nWerkzeugMagazinPlaetze;
     }
 
     /// <summary>
@@ -413,7 +412,7 @@ public class VericutXmlController
     public ValueType getToolPlaceCount(string m_strVericutXmlFileName, string machineType)
     {
         VericutXmlStructure xmlLoad = this.Load(m_strVericutXmlFileName);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_nWerkzeugMagazinPlaetze;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_nWerkzeugMagazinPlaetze;
     }
 
     /// <summary>
@@ -425,7 +424,7 @@ public class VericutXmlController
     {
         String pFileName = m_strVericutXmlFileName;
         VericutXmlStructure xmlLoad = Load(pFileName);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_nWerkzeugMagazine;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_nWerkzeugMagazine;
     }
 
     /// <summary>
@@ -437,7 +436,7 @@ public class VericutXmlController
     public ValueType getToolMagazinCount(string m_strVericutXmlFileName, string machineType)
     {
         VericutXmlStructure xmlLoad = this.Load(m_strVericutXmlFileName);
-        return getMachineEntry(xmlLoad, machineType).m_machineSetting.m_nWerkzeugMagazine;
+        return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_nWerkzeugMagazine;
     }
 }
 
