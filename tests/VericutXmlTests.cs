@@ -86,7 +86,7 @@ public class VericutXmlTests : IDisposable
     }
 
     [Fact]
-    public void GettersReadAFileThatAnotherReaderHoldsOpen()
+    public async Task GettersReadAFileThatAnotherReaderHoldsOpen()
     {
         string file = Path.Combine(folder, "vericut.xml");
         VericutXmlController controller = new VericutXmlController(file);
@@ -95,8 +95,8 @@ public class VericutXmlTests : IDisposable
         {
             // Bounded, since a failing Load shows a MessageBox that waits for a click.
             Task<string> sweep = Task.Run(() => controller.getSweepPath("DMC"));
-            Assert.True(sweep.Wait(TimeSpan.FromSeconds(30)));
-            Assert.Equal("/a/sweep", sweep.Result);
+            Assert.Same(sweep, await Task.WhenAny(sweep, Task.Delay(TimeSpan.FromSeconds(30))));
+            Assert.Equal("/a/sweep", await sweep);
         }
     }
 }
