@@ -83,9 +83,9 @@ public class VericutXmlController
 {
     string m_strVericutXmlFileName;
 
-    public VericutXmlController(string m_strVericutXmlFileName)
+    public VericutXmlController(string vericutXmlFileName)
     {
-        this.m_strVericutXmlFileName = m_strVericutXmlFileName;
+        this.m_strVericutXmlFileName = vericutXmlFileName;
     }
     /// <summary>
     /// Leaves the file name null, so the overloads without a file name fail in Load unless it is
@@ -240,14 +240,7 @@ public class VericutXmlController
             if (reader != null)
                 reader.Close();
         }
-        if (tmp != null)
-        {
-            return tmp;
-        }
-        else
-        {
-            return null;
-        }
+        return tmp;
     }
     
     /// <summary>
@@ -281,8 +274,7 @@ public class VericutXmlController
     /// <returns></returns>
     public string getSweepPath(string machineType)
     {
-        String pFileName = m_strVericutXmlFileName; 
-        VericutXmlStructure xmlLoad = Load(pFileName);
+        VericutXmlStructure xmlLoad = Load(m_strVericutXmlFileName);
         // An unknown machine type or an unreadable file gives null. The same holds for all the
         // getters below.
         return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_strSweepPath;
@@ -307,8 +299,7 @@ public class VericutXmlController
     /// <returns>Der Pfad des NC-Verzeichnisses</returns>
     public string getNCPath(string machineType)
     {
-        String pFileName = m_strVericutXmlFileName;
-        VericutXmlStructure xmlLoad = Load(pFileName);
+        VericutXmlStructure xmlLoad = Load(m_strVericutXmlFileName);
         return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_strNCPath;
     }
 
@@ -326,8 +317,7 @@ public class VericutXmlController
 
     public string getVCProjektPath(string machineType)
     {
-        String pFileName = m_strVericutXmlFileName;
-        VericutXmlStructure xmlLoad = Load(pFileName);
+        VericutXmlStructure xmlLoad = Load(m_strVericutXmlFileName);
         return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_strProjektPath;
     }
 
@@ -350,8 +340,7 @@ public class VericutXmlController
     /// <returns>Der Pfad des Werkzeugdatenbanken</returns>
     public string getToolPath(string machineType)
     {
-        String pFileName = m_strVericutXmlFileName;
-        VericutXmlStructure xmlLoad = Load(pFileName);
+        VericutXmlStructure xmlLoad = Load(m_strVericutXmlFileName);
         return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_strToolPath;
     }
 
@@ -374,20 +363,19 @@ public class VericutXmlController
     /// <returns>Der Wert der Stäbe im Vorlademagazin</returns>
     public ValueType getPreloadMagazinCount(string machineType)
     {
-        String pFileName = m_strVericutXmlFileName;
-        VericutXmlStructure xmlLoad = Load(pFileName);
+        VericutXmlStructure xmlLoad = Load(m_strVericutXmlFileName);
         return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_nVorladeMagazinPlaetze;
     }
 
     /// <summary>
     /// Liest aus der VericutXml-Datei den Wert aus, wie viele Stäbe im Vorlademagzain stecken.
     /// </summary>
-    /// <param name="m_strVericutXmlFileName">Dateiname der vericut.xml, aus welcher die Einstellung gelesen werden soll.</param>
+    /// <param name="vericutXmlFilePath">Dateiname der vericut.xml, aus welcher die Einstellung gelesen werden soll.</param>
     /// <param name="machineType">Zielmaschine</param>
     /// <returns>Der Wert der Stäbe im Vorlademagazin</returns>
-    public ValueType getPreloadMagazinCount(string m_strVericutXmlFileName, string machineType)
+    public ValueType getPreloadMagazinCount(string vericutXmlFilePath, string machineType)
     {
-        VericutXmlStructure xmlLoad = this.Load(m_strVericutXmlFileName);
+        VericutXmlStructure xmlLoad = this.Load(vericutXmlFilePath);
         return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_nVorladeMagazinPlaetze;
     }
 
@@ -398,20 +386,19 @@ public class VericutXmlController
     /// <returns>Der Wert der Stäbe im Werkzeugmagazin</returns>
     public ValueType getToolPlaceCount(string machineType)
     {
-        String pFileName = m_strVericutXmlFileName;
-        VericutXmlStructure xmlLoad = Load(pFileName);
+        VericutXmlStructure xmlLoad = Load(m_strVericutXmlFileName);
         return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_nWerkzeugMagazinPlaetze;
     }
 
     /// <summary>
     /// Liest aus der VericutXml-Datei den Wert aus, wie viele Stäbe in das Werkzeugmagazin passen
     /// </summary>
-    /// <param name="m_strVericutXmlFileName">Dateiname der vericut.xml, aus welcher die Einstellung gelesen werden soll.</param>
+    /// <param name="vericutXmlFilePath">Dateiname der vericut.xml, aus welcher die Einstellung gelesen werden soll.</param>
     /// <param name="machineType">Zielmaschine</param>
     /// <returns>Der Wert der Stäbe im Werkzeugmagazin</returns>
-    public ValueType getToolPlaceCount(string m_strVericutXmlFileName, string machineType)
+    public ValueType getToolPlaceCount(string vericutXmlFilePath, string machineType)
     {
-        VericutXmlStructure xmlLoad = this.Load(m_strVericutXmlFileName);
+        VericutXmlStructure xmlLoad = this.Load(vericutXmlFilePath);
         return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_nWerkzeugMagazinPlaetze;
     }
 
@@ -422,20 +409,19 @@ public class VericutXmlController
     /// <returns>Wert der Anzahl der Magazine</returns>
     public ValueType getToolMagazinCount(string machineType)
     {
-        String pFileName = m_strVericutXmlFileName;
-        VericutXmlStructure xmlLoad = Load(pFileName);
+        VericutXmlStructure xmlLoad = Load(m_strVericutXmlFileName);
         return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_nWerkzeugMagazine;
     }
 
     /// <summary>
     /// Liest aus der VericutXml-Datei die Anzahl der Magazine aus.
     /// </summary>
-    /// <param name="m_strVericutXmlFileName">Dateiname der vericut.xml, aus welcher die Einstellung gelesen werden soll.</param>
+    /// <param name="vericutXmlFilePath">Dateiname der vericut.xml, aus welcher die Einstellung gelesen werden soll.</param>
     /// <param name="machineType">Zielmaschine</param>
     /// <returns>Wert der Anzahl der Magazine</returns>
-    public ValueType getToolMagazinCount(string m_strVericutXmlFileName, string machineType)
+    public ValueType getToolMagazinCount(string vericutXmlFilePath, string machineType)
     {
-        VericutXmlStructure xmlLoad = this.Load(m_strVericutXmlFileName);
+        VericutXmlStructure xmlLoad = this.Load(vericutXmlFilePath);
         return getMachineEntry(xmlLoad, machineType)?.m_machineSetting.m_nWerkzeugMagazine;
     }
 }

@@ -33,7 +33,7 @@ public class WindowPlacement
     /// <summary>
     /// 通常時座標
     /// </summary>
-    [XmlElement("Coordinates"),]
+    [XmlElement("Coordinates")]
     public Rect m_rcNormalPosition;
 
     /// <summary>
@@ -104,9 +104,8 @@ public class MainFrameSetting : Setting
         {
             // Old must be copied here, before actual is overwritten below, or both would end up
             // holding the new values.
-            WindowResolution swap = this.m_actualRes;
-            this.m_oldRes.m_nX = swap.m_nX;
-            this.m_oldRes.m_nY = swap.m_nY;
+            this.m_oldRes.m_nX = this.m_actualRes.m_nX;
+            this.m_oldRes.m_nY = this.m_actualRes.m_nY;
         }
         else
         {
