@@ -8,7 +8,7 @@ internal partial class Module1
 		// block; each element is 32 bytes, so index 3 sits 96 bytes past the data pointer.
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
-			return (CCamParameter*)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * (nint)32);
+			return (CCamParameter*)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * 32);
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -26,7 +26,7 @@ internal partial class Module1
 		// The array is grown first so the slot at the old count exists before anything is copied
 		// into it; -1 leaves the growth step to the resize routine.
 		eve(self, index + 1, -1);
-		gtp((CCamParameter*)((byte*)*(int*)((nint)self + 4) + (nint)index * (nint)32), newElement);
+		gtp((CCamParameter*)((byte*)*(int*)((nint)self + 4) + (nint)index * 32), newElement);
 		return index;
 	}
 
@@ -40,7 +40,7 @@ internal partial class Module1
 		evf(self, index + 1, -1);
 		// Elements are 40 bytes: a double at offset 0 and a vector at offset 8, copied field by
 		// field.
-		CWandung* element = (CWandung*)((byte*)*(int*)((nint)self + 4) + (nint)index * (nint)40);
+		CWandung* element = (CWandung*)((byte*)*(int*)((nint)self + 4) + (nint)index * 40);
 		*(double*)element = *(double*)newElement;
 		gth((CVektor*)((byte*)element + 8), (CVektor*)((byte*)newElement + 8));
 		return index;
@@ -56,7 +56,7 @@ internal partial class Module1
 		evg(self, index + 1, -1);
 		// Curve elements are 536 bytes each and are copied through their own assignment routine,
 		// not by raw memory copy.
-		ebx((CGeoCurveElement*)((byte*)*(int*)((nint)self + 4) + (nint)index * (nint)536), newElement);
+		ebx((CGeoCurveElement*)((byte*)*(int*)((nint)self + 4) + (nint)index * 536), newElement);
 		return index;
 	}
 
@@ -64,7 +64,7 @@ internal partial class Module1
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
-			return (CGeoCurveElement*)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * (nint)536);
+			return (CGeoCurveElement*)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * 536);
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -74,7 +74,7 @@ internal partial class Module1
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
-			return (ATL.ao*)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * (nint)4);
+			return (ATL.ao*)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * 4);
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -124,7 +124,7 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 		egx(self, index + 1, -1);
-		gth((CVektor*)((byte*)*(int*)((nint)self + 4) + (nint)index * (nint)32), newElement);
+		gth((CVektor*)((byte*)*(int*)((nint)self + 4) + (nint)index * 32), newElement);
 		return index;
 	}
 
@@ -132,7 +132,7 @@ internal partial class Module1
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
-			return (CVektor*)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * (nint)32);
+			return (CVektor*)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * 32);
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -142,7 +142,7 @@ internal partial class Module1
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
-			return (int*)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * (nint)4);
+			return (int*)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * 4);
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -388,11 +388,11 @@ internal partial class Module1
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe gl* HandleHolder_Assign(gl* self, string t)
+	internal static unsafe gl* HandleHolder_Assign(gl* self, string message)
 	{
 		System.IntPtr intPtr = new System.IntPtr(*(int*)self);
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)intPtr;
-		handle.Target = t;
+		handle.Target = message;
 		return self;
 	}
 
@@ -408,7 +408,7 @@ internal partial class Module1
 		if (blr != null)
 		{
 			System.IntPtr intPtr = new System.IntPtr(blr);
-			return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
+			return System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		}
 		return null;
 	}
@@ -483,9 +483,8 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static unsafe int _initatexit_m()
 	{
-		bool flag = InitializeLock();
 		int result = 0;
-		if (flag)
+		if (InitializeLock())
 		{
 			// 128 bytes hold 32 four-byte function pointers, which is the starting size recorded
 			// in the exit list; begin and end both point to the start because the list is empty.
@@ -501,8 +500,7 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static unsafe int _initatexit_app_domain()
 	{
-		bool flag = InitializeLock();
-		if (flag)
+		if (InitializeLock())
 		{
 			System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
 			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
@@ -767,23 +765,14 @@ internal partial class Module1
 		// LoadLibrary is only used when it is not loaded yet.
 		if (*(int*)((nint)self + 4) == 0)
 		{
-			CDllIsolationWrapperBase* name = (CDllIsolationWrapperBase*)((nint)self + 12);
-			HINSTANCE__* module = GetModuleHandleA(hbt((ATL.bh*)name));
+			ATL.bh* name = (ATL.bh*)((nint)self + 12);
+			HINSTANCE__* module = GetModuleHandleA(hbt(name));
 			*(int*)((nint)self + 4) = (int)module;
 			if (module == null)
 			{
-				HINSTANCE__* loadedModule = LoadLibraryA(hbt((ATL.bh*)name));
+				HINSTANCE__* loadedModule = LoadLibraryA(hbt(name));
 				*(int*)((nint)self + 4) = (int)loadedModule;
-				int result;
-				if ((nint)loadedModule == 0)
-				{
-					result = 0;
-				}
-				else
-				{
-					result = 1;
-				}
-				*(sbyte*)((nint)self + 8) = (sbyte)result;
+				*(sbyte*)((nint)self + 8) = (sbyte)(loadedModule != null ? 1 : 0);
 			}
 		}
 		return (HINSTANCE__*)*(int*)((nint)self + 4);
@@ -796,17 +785,17 @@ internal partial class Module1
 
 	internal static unsafe CImageList* ListCtrl_SetImageList(CListCtrl* self, CImageList* pImageList, int nImageListType)
 	{
-		_IMAGELIST* lPARAM;
+		_IMAGELIST* lParam;
 		if (pImageList == null)
 		{
-			lPARAM = null;
+			lParam = null;
 		}
 		else
 		{
-			lPARAM = (_IMAGELIST*)*(int*)((nint)pImageList + 4);
+			lParam = (_IMAGELIST*)*(int*)((nint)pImageList + 4);
 		}
 		// An image list without a wrapper is passed as a null handle.
-		return hmr(SendMessageA(*(int*)((nint)self + 32), 4099u, (uint)nImageListType, lPARAM));
+		return hmr(SendMessageA(*(int*)((nint)self + 32), 4099u, (uint)nImageListType, lParam));
 	}
 
 	internal static unsafe int ListCtrl_GetStringWidth(CListCtrl* self, sbyte* lpsz)
@@ -838,19 +827,10 @@ internal partial class Module1
 					// entries move, which is 12 bytes.
 					uint byteCount = (uint)(moveCount * 4);
 					int data = *(int*)((nint)self + 4);
-					MoveMemoryChecked((byte*)data + (nint)index * (nint)4, byteCount, (byte*)data + (nint)next * (nint)4, byteCount);
+					MoveMemoryChecked((byte*)data + (nint)index * 4, byteCount, (byte*)data + (nint)next * 4, byteCount);
 				}
-				*(int*)((nint)self + 8) = *(int*)((nint)self + 8) + -1;
-				int result;
-				if (index != -1)
-				{
-					result = 1;
-				}
-				else
-				{
-					result = 0;
-				}
-				return (byte)result != 0;
+				*(int*)((nint)self + 8) = *(int*)((nint)self + 8) - 1;
+				return index != -1;
 			}
 		}
 		AfxThrowInvalidArgException();
@@ -985,16 +965,16 @@ internal partial class Module1
 		}
 		// The edit takes the parent's font, and no font is set when the parent has none.
 		CFont* font = (CFont*)hlf(SendMessageA(*(int*)((nint)hbh(GetParent(*(int*)((nint)self + 32))) + 32), 49u, 0u, 0));
-		void* lPARAM;
+		void* lParam;
 		if (font == null)
 		{
-			lPARAM = null;
+			lParam = null;
 		}
 		else
 		{
-			lPARAM = (void*)*(int*)((nint)font + 4);
+			lParam = (void*)*(int*)((nint)font + 4);
 		}
-		SendMessageA(*(int*)((nint)self + 32), 48u, lPARAM, 1);
+		SendMessageA(*(int*)((nint)self + 32), 48u, lParam, 1);
 		hcb((CWnd*)self, gqw((ATL.bh*)((nint)self + 92)));
 		hkr((CWnd*)self);
 		// All the text is selected and the edit scrolls to the caret, so typing replaces the old
@@ -1068,7 +1048,7 @@ internal partial class Module1
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
-			return (CSpanneinheit**)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * (nint)4);
+			return (CSpanneinheit**)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * 4);
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -1083,7 +1063,7 @@ internal partial class Module1
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
-			return (CMagazinePlaceMainData*)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * (nint)104);
+			return (CMagazinePlaceMainData*)((byte*)*(int*)((nint)self + 4) + (nint)nIndex * 104);
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -1099,9 +1079,9 @@ internal partial class Module1
 		return hnd();
 	}
 
-	internal static unsafe CContourClamp_Pbx* ContourClamp_Assign(CContourClamp_Pbx* self, CContourClamp_Pbx* i)
+	internal static unsafe CContourClamp_Pbx* ContourClamp_Assign(CContourClamp_Pbx* self, CContourClamp_Pbx* source)
 	{
-		gsv((CContourClamp*)self, (CContourClamp*)i);
+		gsv((CContourClamp*)self, (CContourClamp*)source);
 		return self;
 	}
 
